@@ -44,7 +44,7 @@ namespace Launcher {
       try {
         appPath = Application.StartupPath;
         string filePath;
-        filePath = appPath + @"\launcher.xml";
+        filePath = Path.Combine(appPath, "launcher.xml");
         if (File.Exists(filePath)) {
           ReadXMLFile(filePath);
           DrawInterface();
