@@ -341,8 +341,8 @@ namespace Launcher {
     ///
     private void AddDealsButton() {
       try {
-        if (File.Exists(@"images\tag_button.png")) {
-          Image image = new Bitmap(@"images\tag_button.png");
+        if (File.Exists(Path.Combine("images", "tag_button.png"))) {
+          Image image = new Bitmap(Path.Combine("images", "tag_button.png"));
           PictureBox pictureBox = new PictureBox();
           pictureBox.Image = image;
           pictureBox.Location = new System.Drawing.Point(5, 10);
