@@ -65,6 +65,7 @@ namespace Launcher {
         categoryList.Clear();
         settings.Clear();
         counterMax = 0;
+        categoryMax = 0;
         header = "";
         name = "";
       } catch {
