@@ -108,7 +108,7 @@ namespace Launcher.Tests {
       return form.Controls[name];
     }
 
-    private Control Label(string panel, string name) {
+    private Control Child(string panel, string name) {
       return Panel(panel).Controls[name];
     }
 
@@ -121,8 +121,8 @@ namespace Launcher.Tests {
       Button button = (Button)Panel("panel3").Controls["Button2"];
 
       Call("button_MouseEnter", button, EventArgs.Empty);
-      Assert.AreEqual("Second", Label("panel4", "descriptionHeaderLabel").Text);
-      Assert.AreEqual("Second & more", Label("panel4", "descriptionLabel").Text);
+      Assert.AreEqual("Second", Child("panel4", "descriptionHeaderLabel").Text);
+      Assert.AreEqual("Second & more", Child("panel4", "descriptionLabel").Text);
       Assert.AreEqual(Color.Lime.ToArgb(), ((Bitmap)button.Image).GetPixel(1, 1).ToArgb());
 
       Call("button_MouseLeave", button, EventArgs.Empty);
@@ -153,8 +153,8 @@ namespace Launcher.Tests {
 
       Assert.AreEqual(2, Panel("panel3").Controls.Count);
       Assert.AreEqual("Drawn", Panel("panel3").Controls["Button5"].AccessibleName);
-      Assert.AreEqual("Drawn", Label("panel4", "descriptionHeaderLabel").Text);
-      Assert.AreEqual("Drawn description", Label("panel4", "descriptionLabel").Text);
+      Assert.AreEqual("Drawn", Child("panel4", "descriptionHeaderLabel").Text);
+      Assert.AreEqual("Drawn description", Child("panel4", "descriptionLabel").Text);
     }
 
     [Test]
@@ -203,9 +203,9 @@ namespace Launcher.Tests {
       Load(Page("launcher.xml", "Tom & Jerry", ""));
 
       Assert.AreEqual("Tom & Jerry", form.Text);
-      Assert.AreEqual("Tom && Jerry", Label("panel1", "headerLabel").Text);
-      Assert.AreEqual("Pick one", Label("panel1", "headerInstructionLabel").Text);
-      Assert.AreEqual("Remove them", Label("panel5", "button1").Text);
+      Assert.AreEqual("Tom && Jerry", Child("panel1", "headerLabel").Text);
+      Assert.AreEqual("Pick one", Child("panel1", "headerInstructionLabel").Text);
+      Assert.AreEqual("Remove them", Child("panel5", "button1").Text);
     }
 
     [Test]
@@ -214,7 +214,7 @@ namespace Launcher.Tests {
       string path = Environment.GetEnvironmentVariable("PATH");
       Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + path);
       try {
-        Call("button1_Click", Label("panel5", "button1"), EventArgs.Empty);
+        Call("button1_Click", Child("panel5", "button1"), EventArgs.Empty);
         WaitForLines(script + ".log", 1);
       } finally {
         Environment.SetEnvironmentVariable("PATH", path);
@@ -248,7 +248,7 @@ namespace Launcher.Tests {
       Assert.AreEqual(2, Panel("panel2").Controls.Count);
 
       Call("sideMenuLinkLabel_Click", Panel("panel2").Controls["LinkLabel1"], EventArgs.Empty);
-      Assert.AreEqual("Second page", Label("panel1", "headerLabel").Text);
+      Assert.AreEqual("Second page", Child("panel1", "headerLabel").Text);
       Assert.AreEqual("SecondItem", Panel("panel3").Controls["Button1"].AccessibleName);
       Assert.AreEqual(0, Panel("panel2").Controls.Count);
     }
