@@ -208,7 +208,7 @@ namespace Launcher
             }
             if (tempString.Contains("%systemroot%"))
             {
-                tempString = tempString.Replace("%systemroot%", Environment.GetFolderPath(Environment.SpecialFolder.System));
+                tempString = tempString.Replace("%systemroot%", Environment.GetFolderPath(Environment.SpecialFolder.Windows));
             }
             if (tempString.Contains("%systemdrive%"))
             {
