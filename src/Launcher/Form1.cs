@@ -99,7 +99,6 @@ namespace Launcher {
         string nodeHeader = "";
         string nodeIcon = "";
         string nodeValue = "";
-        string settingsNode = "";
         Item item = null;
         string headerInstructionTextTemporary = "";
         string removeProgramTextTemporary = "";
@@ -149,21 +148,13 @@ namespace Launcher {
           } else if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "settings") {
             while (xmlReader.Read() && (xmlReader.NodeType != XmlNodeType.EndElement || xmlReader.Name != "settings")) {
               if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "headerInstructionText") {
-                settingsNode = "";
-                settingsNode = xmlReader.ReadString();
-                headerInstructionTextTemporary = settingsNode;
+                headerInstructionTextTemporary = xmlReader.ReadString();
               } else if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "error") {
-                settingsNode = "";
-                settingsNode = xmlReader.ReadString();
-                standardErrorStringTemporary = settingsNode;
+                standardErrorStringTemporary = xmlReader.ReadString();
               } else if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "launchError") {
-                settingsNode = "";
-                settingsNode = xmlReader.ReadString();
-                launchErrorStringTemporary = settingsNode;
+                launchErrorStringTemporary = xmlReader.ReadString();
               } else if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "removePrograms") {
-                settingsNode = "";
-                settingsNode = xmlReader.ReadString();
-                removeProgramTextTemporary = settingsNode;
+                removeProgramTextTemporary = xmlReader.ReadString();
               }
             }
             if (headerInstructionTextTemporary == null) {
@@ -231,9 +222,6 @@ namespace Launcher {
         Image tempImage = null;
         int ctr = 0;
         Boolean first = true;
-        Color color;
-
-        color = Color.FromArgb(45, 63, 103);
 
         if (File.Exists(header)) {
           tempImage = new Bitmap(header);
@@ -374,7 +362,6 @@ namespace Launcher {
     ///
     private void sideMenuLinkLabel_MouseEnter(object sender, EventArgs e) {
       try {
-        Color color = Color.FromArgb(45, 63, 103);
         System.Windows.Forms.LinkLabel tbox = (System.Windows.Forms.LinkLabel)sender;
         tbox.LinkColor = Color.Orange;
       } catch {
@@ -396,7 +383,6 @@ namespace Launcher {
     ///
     private void sideMenuLinkLabel_MouseLeave(object sender, EventArgs e) {
       try {
-        Color color = Color.FromArgb(45, 63, 103);
         System.Windows.Forms.LinkLabel tbox = (System.Windows.Forms.LinkLabel)sender;
         tbox.LinkColor = Color.White;
       } catch {
@@ -484,10 +470,8 @@ namespace Launcher {
         tempImage = new Bitmap(item.GetHoverImage());
         btn.Image = tempImage;
         btn.BackColor = color;
-        string description = item.GetDescription();
-        string name1 = item.GetName();
-        descriptionHeaderLabel.Text = name1;
-        descriptionLabel.Text = description;
+        descriptionHeaderLabel.Text = item.GetName();
+        descriptionLabel.Text = item.GetDescription();
       } catch {
         MessageBox.Show(standardErrorString);
       }
@@ -672,15 +656,11 @@ namespace Launcher {
     /// </param>
     ///
     private string ReplaceSpecialCharacters(string text) {
-      string temp = "";
-      temp = text.Replace("&", "&&");
-      return temp;
+      return text.Replace("&", "&&");
     }
 
     private string AddCurrentAppPath(string relativePath) {
-      string temp = "";
-      temp = appPath + @"\" + relativePath;
-      return temp;
+      return appPath + @"\" + relativePath;
     }
 
     private void DealsButton_Click(object sender, EventArgs e) {
