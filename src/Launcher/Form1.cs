@@ -212,12 +212,12 @@ namespace Launcher {
         ClearInterface();
         DrawSideMenu();
         int minHorizontalPosition = 10;
-        int minVerticalPosition = 82;
+        int verticalSize = 82;
         int horizontalSize = 64;
         int horizontalSpace = 16;
 
         Item item = null;
-        Button label = null;
+        Button button = null;
         Icon tempIcon = null;
         Image tempImage = null;
         int ctr = 0;
@@ -254,23 +254,23 @@ namespace Launcher {
             }
             ctr = ctr + 1;
             tempImage = new Bitmap(item.GetImage());
-            label = new Button();
-            label.Name = "Button" + cont;
-            label.Image = tempImage;
-            label.ImageAlign = ContentAlignment.MiddleCenter;
-            label.Size = new Size(horizontalSize, minVerticalPosition);
-            label.Location = new Point(((ctr - 1) * horizontalSize) + ((ctr - 1) * horizontalSpace) + minHorizontalPosition, 5);
-            label.BackColor = Color.Transparent;
-            label.FlatAppearance.BorderSize = 0;
-            label.FlatStyle = FlatStyle.Flat;
-            label.ForeColor = Color.Transparent;
-            label.TabIndex = ctr;
-            label.AccessibleName = item.GetName();
-            label.AccessibleDescription = item.GetDescription();
-            label.MouseEnter += new EventHandler(this.button_MouseEnter);
-            label.MouseLeave += new EventHandler(this.button_MouseLeave);
-            label.Click += new EventHandler(this.button_Click);
-            panel3.Controls.Add(label);
+            button = new Button();
+            button.Name = "Button" + cont;
+            button.Image = tempImage;
+            button.ImageAlign = ContentAlignment.MiddleCenter;
+            button.Size = new Size(horizontalSize, verticalSize);
+            button.Location = new Point(((ctr - 1) * horizontalSize) + ((ctr - 1) * horizontalSpace) + minHorizontalPosition, 5);
+            button.BackColor = Color.Transparent;
+            button.FlatAppearance.BorderSize = 0;
+            button.FlatStyle = FlatStyle.Flat;
+            button.ForeColor = Color.Transparent;
+            button.TabIndex = ctr;
+            button.AccessibleName = item.GetName();
+            button.AccessibleDescription = item.GetDescription();
+            button.MouseEnter += new EventHandler(this.button_MouseEnter);
+            button.MouseLeave += new EventHandler(this.button_MouseLeave);
+            button.Click += new EventHandler(this.button_Click);
+            panel3.Controls.Add(button);
           }
         }
       } catch {
@@ -362,8 +362,8 @@ namespace Launcher {
     ///
     private void sideMenuLinkLabel_MouseEnter(object sender, EventArgs e) {
       try {
-        System.Windows.Forms.LinkLabel tbox = (System.Windows.Forms.LinkLabel)sender;
-        tbox.LinkColor = Color.Orange;
+        LinkLabel label = (LinkLabel)sender;
+        label.LinkColor = Color.Orange;
       } catch {
         MessageBox.Show(standardErrorString);
       }
@@ -383,8 +383,8 @@ namespace Launcher {
     ///
     private void sideMenuLinkLabel_MouseLeave(object sender, EventArgs e) {
       try {
-        System.Windows.Forms.LinkLabel tbox = (System.Windows.Forms.LinkLabel)sender;
-        tbox.LinkColor = Color.White;
+        LinkLabel label = (LinkLabel)sender;
+        label.LinkColor = Color.White;
       } catch {
         MessageBox.Show(standardErrorString);
       }
@@ -600,10 +600,10 @@ namespace Launcher {
         try {
           string path = null;
           string args = null;
-          int ini = location.IndexOf("\"") + 1;
-          int firstSpace = location.IndexOf("\"", ini) + 1;
-          path = location.Substring(ini, firstSpace - ini - 1);
-          args = location.Substring(firstSpace).Trim();
+          int from = location.IndexOf("\"") + 1;
+          int end = location.IndexOf("\"", from) + 1;
+          path = location.Substring(from, end - from - 1);
+          args = location.Substring(end).Trim();
           Process launcher = new Process();
           launcher.EnableRaisingEvents = false;
           launcher.StartInfo.FileName = path;
