@@ -159,11 +159,9 @@ namespace Launcher
 		{
 			if (target.IndexOf("\"") != -1)
 			{
-				String targetFileName = null;
 				int from = target.IndexOf("\"") + 1;
 				int end = target.IndexOf("\"", from) + 1;
-				targetFileName = target.Substring(from,end-from - 1).Trim();
-				return targetFileName;
+				return target.Substring(from,end-from - 1).Trim();
 			}
 			else
 			{
@@ -175,11 +173,9 @@ namespace Launcher
 		{
 			if (target.IndexOf("\"") != -1)
 			{
-				String targetParameter = null;
 				int from = target.IndexOf("\"") + 1;
 				int end = target.IndexOf("\"", from) + 1;
-				targetParameter = target.Substring(end).Trim();
-				return targetParameter;
+				return target.Substring(end).Trim();
 			}
 			else
 			{
